@@ -1,0 +1,94 @@
+using UnityEngine;
+
+/// <summary>
+/// Combination slot: ten each of items 36 and 37 make item 72, shown in the reward popup.
+/// </summary>
+public class CombiSet_1 : MonoBehaviour {
+
+    public UILabel combi1_amount;
+    public UILabel combi2_amount;
+    public GameObject combi_Use_btn;
+    public GameObject _rewardPop;
+    public GameObject defaultIcon1;
+    public GameObject defaultIcon2;
+    public GameObject _NoEnoughPop;
+    
+
+    // Use this for initialization
+    void Start () {
+        combi_Use_btn.SetActive(false);
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        combi1_amount.text = GM.item_DB[36].AMOUNT.ToString() + " / 10 piece";
+        combi2_amount.text = GM.item_DB[37].AMOUNT.ToString() + " / 10 piece";
+        if (GM.item_DB[36].AMOUNT != 0)
+        {
+            defaultIcon1.SetActive(false);
+        }
+        else
+        {
+            defaultIcon1.SetActive(true);
+        }
+
+        if (GM.item_DB[37].AMOUNT != 0)
+        {
+            defaultIcon2.SetActive(false);
+        }
+        else
+        {
+            defaultIcon2.SetActive(true);
+        }
+
+        // The button is shown only while both counts are at least 10.
+        if (GM.item_DB[36].AMOUNT >= 10 && GM.item_DB[37].AMOUNT >= 10)
+        {
+            combi_Use_btn.SetActive(true);
+        }
+        else
+        {
+            combi_Use_btn.SetActive(false);
+        }
+
+        // Plays the slot animation once item 72 is owned; the flag is never cleared here.
+        if (GM.item_DB[72].AMOUNT > 0)
+        {
+            this.GetComponent<Animator>().SetBool("ani", true);
+        }
+
+    }
+    public void CombiMakeBtnOn()
+    {
+        // Works only in menu state 1; setting state 4 below blocks repeat presses until the popup
+        // closes.
+        if(GM.menuChk == 1)
+        {
+            GM.dogGrade = 4;
+            GM.catNum = 72;
+            GM.item_DB[72].AMOUNT += 1;
+            GM.item_DB[36].AMOUNT -= 10;
+            GM.item_DB[37].AMOUNT -= 10;
+            RewardPopMgr.resultNum = 1;
+            _rewardPop.SetActive(true);
+            GM.menuChk = 4;
+            // The popup stays 3 seconds, then RewardPopClose restores menu state 1 and clears
+            // catNum.
+            Invoke("RewardPopClose", 3f);
+            GMDBMgr.saveData = true;
+            DataManager.saveData = true;
+        }
+    }
+    void RewardPopClose()
+    {
+        RewardPopMgr.resultNum = 0;
+        RewardPopMgr.aniDefultChk = true;
+        _rewardPop.SetActive(false);
+        GM.menuChk = 1;
+        GM.catNum = 0;
+    }
+    void NotEnoughPopClose()
+    {
+        _NoEnoughPop.SetActive(false);
+    }
+}

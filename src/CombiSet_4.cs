@@ -1,0 +1,87 @@
+using UnityEngine;
+
+/// <summary>
+/// Combination slot: ten each of items 2 and 4 make item 75.
+/// </summary>
+public class CombiSet_4 : MonoBehaviour {
+
+    public UILabel combi1_amount;
+    public UILabel combi2_amount;
+    public GameObject defaultIcon1;
+    public GameObject defaultIcon2;
+    public GameObject combi_Use_btn;
+    public GameObject _rewardPop;
+    public GameObject _NoEnoughPop;
+
+    // Use this for initialization
+    void Start () {
+        combi_Use_btn.SetActive(false);
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        combi1_amount.text = GM.item_DB[2].AMOUNT.ToString() + " / 10 piece";
+        combi2_amount.text = GM.item_DB[4].AMOUNT.ToString() + " / 10 piece";
+        if (GM.item_DB[2].AMOUNT != 0)
+        {
+            defaultIcon1.SetActive(false);
+        }
+        else
+        {
+            defaultIcon1.SetActive(true);
+        }
+
+        if (GM.item_DB[4].AMOUNT != 0)
+        {
+            defaultIcon2.SetActive(false);
+        }
+        else
+        {
+            defaultIcon2.SetActive(true);
+        }
+
+        // Once both counts reach 10 the button is shown; this slot never hides it again.
+        if (GM.item_DB[2].AMOUNT >= 10 && GM.item_DB[4].AMOUNT >= 10)
+        {
+            combi_Use_btn.SetActive(true);
+        }
+
+
+        if (GM.item_DB[75].AMOUNT > 0)
+        {
+            this.GetComponent<Animator>().SetBool("ani", true);
+        }
+
+    }
+    public void CombiMakeBtnOn()
+    {
+        // Menu state 4 blocks repeat presses until RewardPopClose sets state 1 again.
+        if (GM.menuChk == 1)
+        {
+            GM.dogGrade = 4;
+            GM.catNum = 75;
+            GM.item_DB[75].AMOUNT += 1;
+            GM.item_DB[2].AMOUNT -= 10;
+            GM.item_DB[4].AMOUNT -= 10;
+            RewardPopMgr.resultNum = 1;
+            _rewardPop.SetActive(true);
+            GM.menuChk = 4;
+            // The reward popup closes after 3 seconds.
+            Invoke("RewardPopClose", 3f);
+            GMDBMgr.saveData = true;
+            DataManager.saveData = true;
+        }
+    }
+    void RewardPopClose()
+    {
+        RewardPopMgr.resultNum = 0;
+        RewardPopMgr.aniDefultChk = true;
+        _rewardPop.SetActive(false);
+        GM.menuChk = 1;
+        GM.catNum = 0;
+    }
+    void NotEnoughPopClose()
+    {
+        _NoEnoughPop.SetActive(false);
+    }
+}
