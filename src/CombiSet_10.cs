@@ -40,10 +40,14 @@ public class CombiSet_10 : MonoBehaviour {
             defaultIcon2.SetActive(true);
         }
 
-        // Once both counts reach 10 the button is shown; this slot never hides it again.
+        // The button is shown only while both counts are at least 10.
         if (GM.item_DB[85].AMOUNT >= 10 && GM.item_DB[88].AMOUNT >= 10)
         {
             combi_Use_btn.SetActive(true);
+        }
+        else
+        {
+            combi_Use_btn.SetActive(false);
         }
 
         if (GM.item_DB[81].AMOUNT > 0)

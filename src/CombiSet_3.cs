@@ -41,10 +41,14 @@ public class CombiSet_3 : MonoBehaviour {
             defaultIcon2.SetActive(true);
         }
 
-        // Once both counts reach 10 the button is shown; this slot never hides it again.
+        // The button is shown only while both counts are at least 10.
         if (GM.item_DB[46].AMOUNT >= 10 && GM.item_DB[48].AMOUNT >= 10)
         {
             combi_Use_btn.SetActive(true);
+        }
+        else
+        {
+            combi_Use_btn.SetActive(false);
         }
 
         if (GM.item_DB[74].AMOUNT > 0)

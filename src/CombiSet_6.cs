@@ -40,10 +40,14 @@ public class CombiSet_6 : MonoBehaviour {
             defaultIcon2.SetActive(true);
         }
 
-        // Once both counts reach 10 the button is shown; this slot never hides it again.
+        // The button is shown only while both counts are at least 10.
         if (GM.item_DB[60].AMOUNT >= 10 && GM.item_DB[70].AMOUNT >= 10)
         {
             combi_Use_btn.SetActive(true);
+        }
+        else
+        {
+            combi_Use_btn.SetActive(false);
         }
 
         if (GM.item_DB[77].AMOUNT > 0)

@@ -40,10 +40,14 @@ public class CombiSet_9 : MonoBehaviour {
             defaultIcon2.SetActive(true);
         }
 
-        // Once both counts reach 10 the button is shown; this slot never hides it again.
+        // The button is shown only while both counts are at least 10.
         if (GM.item_DB[22].AMOUNT >= 10 && GM.item_DB[10].AMOUNT >= 10)
         {
             combi_Use_btn.SetActive(true);
+        }
+        else
+        {
+            combi_Use_btn.SetActive(false);
         }
         if (GM.item_DB[80].AMOUNT > 0)
         {

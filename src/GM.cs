@@ -129,6 +129,7 @@ public class GM : MonoBehaviour
         {
             GMDBMgr.loadData = true;
         }
+        _touchCount.text = touchCount.ToString();
 
         SoundMgr.ingameBgmOn = true;
 
