@@ -29,11 +29,13 @@ class Game : AssemblyLoadContext
         return name.Name is "Player" or "Assembly-CSharp" or "Stubs" ? LoadFromAssemblyPath(path) : null;
     }
 
-    // Through the logo and both title pages to the game screen.
+    // Through the logo and both title pages to the game screen; what it printed comes with the
+    // next Run.
     public static Game InGame(string folder = null)
     {
         Game game = new Game(folder);
-        game.Run("wait 5.2", "click Prolog1", "wait 2.1", "click Prolog2", "wait 2.1");
+        foreach (string command in new[] { "wait 5.2", "click Prolog1", "wait 2.1", "click Prolog2", "wait 2.1" })
+            game.player.Command(command);
         return game;
     }
 
