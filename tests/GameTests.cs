@@ -104,11 +104,13 @@ public class GameTests
     }
 
     [Fact]
-    public void BackOpensTheQuitPopupAndQuitYesSavesAndCloses()
+    public void BackClosesWhatIsOpenOrOpensTheQuitPopupAndQuitYesSavesAndCloses()
     {
         Game game = Game.InGame();
         Assert.Contains("QuitPop", game.Run("back", "screen"));
         Assert.DoesNotContain("QuitPop", game.Run("click QuitNo", "screen"));
+        Assert.DoesNotContain("OptionPop", game.Run("click Option", "back", "screen"));
+        Assert.DoesNotContain("CombiPanel", game.Run("click Combi", "back", "screen"));
         Assert.DoesNotContain("the app closes", game.Run("back", "click QuitYes", "wait 0.3"));
         Assert.Contains("MemStrGDB", File.ReadAllText("PlayerPrefs.json"));
         Assert.Contains("the app closes", game.Run("wait 0.3"));

@@ -38,7 +38,7 @@ public class Player
         switch (words[0])
         {
             case "wait":
-                for (int i = (int)Math.Round(double.Parse(words[1]) / Engine.Step); i > 0 && !Engine.quit; i--)
+                for (int i = (int)Math.Round(double.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) / Engine.Step); i > 0 && !Engine.quit; i--)
                     Engine.Frame(null);
                 break;
             case "click":
