@@ -23,18 +23,18 @@ public class SoundMgr : MonoBehaviour
     void Update()
     {
         // Play requests are not cleared while sound is off. A pending request plays once
-        // GM.soundOnChk becomes 0. If both are set, the title music starts last and wins.
+        // GM.soundOnChk becomes 0. If both are set, the game music starts last and wins.
         if (GM.soundOnChk == 0)
         {
-            if (ingameBgmOn)
-            {
-                IngameSound();
-                ingameBgmOn = false;
-            }
             if (titleBgmOn)
             {
                 TitleSound();
                 titleBgmOn = false;
+            }
+            if (ingameBgmOn)
+            {
+                IngameSound();
+                ingameBgmOn = false;
             }
         }
 

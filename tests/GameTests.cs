@@ -56,6 +56,7 @@ public class GameTests
         int id = int.Parse(Regex.Match(card, "Icon \\[(\\d+)\\]").Groups[1].Value);
         Assert.InRange((int)game.Items[id].GRADE, 2, 3);
         Assert.Contains("  New", card);
+        Assert.DoesNotContain("Hint", card);
         Assert.Equal(1, game.Items.Sum(item => (int)item.AMOUNT));
         Assert.DoesNotContain("RewardPop", game.Run("wait 2", "screen"));
         Assert.Contains("TouchCount \"0\"", game.Run("screen TouchCount"));

@@ -35,6 +35,7 @@ public class SaveTests
         string screen = again.Run("screen");
         Assert.Contains("TouchCount \"3\"", screen);
         Assert.Contains("SoundMgr\n", screen);
+        Assert.Contains("SoundMgr plays ingame_bgm", again.Run("click Option", "click SoundOn", "click OptionClose", "screen SoundMgr"));
         Assert.Contains("Img1 [5]\n  Amount \"3 piece\"", again.Run("click Album", "screen Card 5"));
     }
 

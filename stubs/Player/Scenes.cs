@@ -128,8 +128,8 @@ static class Scenes
         rewardPop.AddComponent<Animator>();
         gm._rewardCatSpr = rewardPopMgr.icon = Sprite("Icon", rewardPop);
         gm._rewardCatNew = Obj("New", rewardPop, false);
-        gm._hintNum = Label("Hint", rewardPop);
         GameObject failPop = rewardPopMgr._failPop = Obj("FailPop", rewardPop, false);
+        gm._hintNum = Label("Hint", failPop);
         Button("FailClose", failPop, rewardPopMgr.FailPopClose);
         Button("UnityAd", failPop, gm.FailBtn);
         Button("AdColonyAd", failPop, rewardPopMgr.AdsSuccesBtn);
