@@ -87,7 +87,7 @@ public class FadeEffect : MonoBehaviour
 
         FbObj.Clear();
         // Fade-outs spawn their overlay one second after the old one is removed; fade-ins spawn it
-        // at once.
+        // at once and cancel a fade-out overlay still to come.
         Invoke("FadeOutBlack", 1);
     }
 
@@ -117,6 +117,7 @@ public class FadeEffect : MonoBehaviour
 
 
         FbObj.Clear();
+        CancelInvoke();
         FadeInBlack();
     }
 
@@ -175,6 +176,7 @@ public class FadeEffect : MonoBehaviour
 
 
         FbObj.Clear();
+        CancelInvoke();
         FadeInWhite();
     }
 

@@ -357,6 +357,8 @@ public class GM : MonoBehaviour
     }
     public void FailBtn()
     {
+        if (!Advertisement.IsReady("rewardedVideo"))
+            return;
         var options = new ShowOptions { resultCallback = HandleShowResult };
         Advertisement.Show("rewardedVideo", options);
         adsType = 1;
@@ -642,6 +644,7 @@ public class GM : MonoBehaviour
         _rewardPop.SetActive(true);
 
         menuChk = 4;
+        dogGrade = 1;
         GMDBMgr.saveData = true;
         DataManager.saveData = true;
     }
@@ -653,7 +656,7 @@ public class GM : MonoBehaviour
         _rewardPop.SetActive(true);
         for (int i = 0; i < item_DB.Count; i++)
         {
-            if (item_DB[i].COUNT == touchCount)
+            if (item_DB[i].COUNT != 0 && item_DB[i].COUNT == touchCount)
             {
                 catNum = item_DB[i].ID;
 
@@ -846,6 +849,8 @@ public class GM : MonoBehaviour
     void DogItemUse()
     {
         dogItemSettingChk = false;
+        itemTimer = 0;
+        itemPressedChk = false;
 
         
         if (dogItemSetNum == 1 || dogItemSetNum == 2)
@@ -872,7 +877,7 @@ public class GM : MonoBehaviour
         else if (dogItemSetNum == 3)
         {
             _bonusTouch.SetActive(true);
-            touchCount += touchCount * dogItemAmount;
+            touchCount = (int)System.Math.Min(touchCount + (long)touchCount * dogItemAmount, 1000000000);
            
             if (touchCount >= 1000000000)
             {
@@ -885,8 +890,6 @@ public class GM : MonoBehaviour
                 _touchCount.text = touchCount.ToString();
                 bonusTouch.text = "x " + dogItemAmount.ToString();
             }
-            _touchCount.text = touchCount.ToString();
-            bonusTouch.text = "x " + dogItemAmount.ToString();
             Invoke("BonusTouchPopClose", 1);
         }
 

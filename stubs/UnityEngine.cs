@@ -88,6 +88,7 @@ namespace UnityEngine
     public class MonoBehaviour : Component
     {
         public void Invoke(string methodName, float time) { Engine.invokes.Add((Engine.time + time, this, methodName)); }
+        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == this); }
 
         public void StartCoroutine(IEnumerator routine)
         {

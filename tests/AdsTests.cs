@@ -51,5 +51,13 @@ public class AdsTests
         string closed = game.Run("click FailClose", "wait 0.1", "screen");
         Assert.DoesNotContain("RewardPop", closed);
         Assert.Contains("TouchCount \"0\"", closed);
+
+        // After a grade-4 card, a fail at 0 turned by the ad gives a grade-1 card.
+        game.Items[36].AMOUNT = game.Items[37].AMOUNT = 10;
+        int[] before = game.Items.Select(item => (int)item.AMOUNT).ToArray();
+        string afterCombi = game.Run("click Combi", "click Make1", "wait 3.5", "click Back", "click Finish", "wait 1", "click UnityAd", "wait 1", "screen RewardPop");
+        dynamic card = game.Items.Single(item => item.ID != 72 && item.AMOUNT > before[item.ID]);
+        Assert.Equal(1, (int)card.GRADE);
+        Assert.Contains("Icon [" + card.ID + "]", afterCombi);
     }
 }

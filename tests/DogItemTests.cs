@@ -19,6 +19,8 @@ public class DogItemTests
         string later = game.Run("wait 1", "screen");
         Assert.Contains("Cell {eat=False, idle=True, cry=False}", later);
         Assert.DoesNotContain("BonusTouch", later);
+        Assert.Contains("DogItem", game.Run("wait 39.5", "screen DogItem"));
+        Assert.Contains("not visible: DogItem", game.Run("wait 5.5", "screen DogItem"));
     }
 
     [Fact]
