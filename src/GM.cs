@@ -319,8 +319,6 @@ public class GM : MonoBehaviour
         bannerView = new BannerView(adUnitId, GoogleMobileAds.Api.AdSize.SmartBanner, GoogleMobileAds.Api.AdPosition.Bottom);
 
         // Load a banner ad
-        GoogleMobileAds.Api.AdRequest.Builder builder = new GoogleMobileAds.Api.AdRequest.Builder();
-
         GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
         bannerView.LoadAd(request);
         bannerView.Show();
@@ -330,8 +328,6 @@ public class GM : MonoBehaviour
 
     void requestNewInterstitial()
     {
-        GoogleMobileAds.Api.AdRequest.Builder builder = new GoogleMobileAds.Api.AdRequest.Builder();
-
         adRequest = new GoogleMobileAds.Api.AdRequest.Builder().Build();
         mInterstitialAd.LoadAd(adRequest);
     }
@@ -456,8 +452,8 @@ public class GM : MonoBehaviour
     void TalkRandom()
     {
         int ran = Random.Range(0, 2);
-        float x = (float)Random.Range(-300, 300);
-        float y = (float)Random.Range(-250, 400);
+        float x = Random.Range(-300, 300);
+        float y = Random.Range(-250, 400);
         if (ran == 0)
         {
             _talkPop1.SetActive(true);

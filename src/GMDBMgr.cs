@@ -76,7 +76,6 @@ public class GMDBMgr : MonoBehaviour
 	{
 
 
-		saveGDB_Test = new Dictionary<int, ItemInfo>();
 		saveGDB_Test = GM.item_DB;
 
 		System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
@@ -97,8 +96,6 @@ public class GMDBMgr : MonoBehaviour
 		// true following this Start.
 		if (ableSaveChk == true)
 		{
-			saveGDB_Test = new Dictionary<int, ItemInfo>();
-
 			saveGDB_Test = GM.item_DB;
 
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();

@@ -23,9 +23,8 @@ public class ItemParse_Monster : MonoBehaviour
 
     IEnumerator Process()
     {
-         string strPath = string.Empty;
         // On Android, dataPath is the package file, so this URL points inside its assets folder.
-        strPath = "jar:file://" + Application.dataPath + "!/assets/" + m_strName;
+        string strPath = "jar:file://" + Application.dataPath + "!/assets/" + m_strName;
         WWW www = new WWW(strPath);
 
         // The text is read only after the download finishes.
@@ -42,8 +41,6 @@ public class ItemParse_Monster : MonoBehaviour
         // with the untrimmed text.
         sr.Read();
 
-        XmlNodeList xmlNodeList = null;
-
         XmlDocument XmlDoc = new XmlDocument();
         try
         {
@@ -58,7 +55,7 @@ public class ItemParse_Monster : MonoBehaviour
         // record in document order, so every child needs id, amount, text, eng, count and grade
         // attributes. A missing attribute throws, and so does a non-integer value for the numeric
         // ones.
-        xmlNodeList = XmlDoc.SelectNodes("Item_Monster");
+        XmlNodeList xmlNodeList = XmlDoc.SelectNodes("Item_Monster");
         foreach (XmlNode xmlNode in xmlNodeList)
         {
 
