@@ -22,10 +22,10 @@ public class DataManager : MonoBehaviour {
         {
             string strValue = PlayerPrefs.GetString("MemStr3");
 
-            SaveInfo m_saveInfoRe_det;
+            SaveInfo m_loadedInfo;
             try
             {
-                m_saveInfoRe_det = JsonUtility.FromJson<SaveInfo>(strValue);
+                m_loadedInfo = JsonUtility.FromJson<SaveInfo>(strValue);
             }
             catch (ArgumentException)
             {
@@ -33,13 +33,13 @@ public class DataManager : MonoBehaviour {
                 return;
             }
 
-            GM.touchCount = m_saveInfoRe_det.save_Count;
-            GM.first = m_saveInfoRe_det.save_First;
-            GM.soundOnChk = m_saveInfoRe_det.save_SoundOnChk;
+            GM.touchCount = m_loadedInfo.save_Count;
+            GM.first = m_loadedInfo.save_First;
+            GM.soundOnChk = m_loadedInfo.save_SoundOnChk;
             // save_AdsCount holds lastPlayTimeSecond and save_AdsTimer holds unityAdsTime; save
             // and load must keep this pairing.
-            GM.lastPlayTimeSecond = m_saveInfoRe_det.save_AdsCount;
-            GM.unityAdsTime = m_saveInfoRe_det.save_AdsTimer;
+            GM.lastPlayTimeSecond = m_loadedInfo.save_AdsCount;
+            GM.unityAdsTime = m_loadedInfo.save_AdsTimer;
         }
 
 

@@ -14,7 +14,7 @@ public class FadeEffect : MonoBehaviour
     public GameObject _fadeinWhite;
     public GameObject _uiRoot;
 
-    private List<GameObject> FbObj = new List<GameObject>();
+    private List<GameObject> overlays = new List<GameObject>();
 
     public static bool fadeOut_black;
     public static bool fadeIn_black;
@@ -73,19 +73,19 @@ public class FadeEffect : MonoBehaviour
     {
         // Entries may already have been destroyed by Unity, so each one is null-checked before
         // DestroyImmediate.
-        for (int i = 0; FbObj.Count > i; i++)
+        for (int i = 0; overlays.Count > i; i++)
         {
-            if (FbObj[i] != null)
+            if (overlays[i] != null)
             {
-                if (FbObj[i].gameObject != null)
+                if (overlays[i].gameObject != null)
                 {
-                    DestroyImmediate(FbObj[i].gameObject);
+                    DestroyImmediate(overlays[i].gameObject);
                 }
             }
         }
 
 
-        FbObj.Clear();
+        overlays.Clear();
         // Fade-outs spawn their overlay one second after the old one is removed; fade-ins spawn it
         // at once and cancel a fade-out overlay still to come.
         Invoke("FadeOutBlack", 1);
@@ -95,28 +95,28 @@ public class FadeEffect : MonoBehaviour
     {
 
 
-        GameObject lineC = NGUITools.AddChild(_uiRoot.gameObject, _fadeoutBlack);
+        GameObject overlay = NGUITools.AddChild(_uiRoot.gameObject, _fadeoutBlack);
 
-        lineC.SetActive(true);
+        overlay.SetActive(true);
 
-        FbObj.Add(lineC);
+        overlays.Add(overlay);
     }
 
     void FadeInB1()
     {
-        for (int i = 0; FbObj.Count > i; i++)
+        for (int i = 0; overlays.Count > i; i++)
         {
-            if (FbObj[i] != null)
+            if (overlays[i] != null)
             {
-                if (FbObj[i].gameObject != null)
+                if (overlays[i].gameObject != null)
                 {
-                    DestroyImmediate(FbObj[i].gameObject);
+                    DestroyImmediate(overlays[i].gameObject);
                 }
             }
         }
 
 
-        FbObj.Clear();
+        overlays.Clear();
         CancelInvoke();
         FadeInBlack();
     }
@@ -125,28 +125,28 @@ public class FadeEffect : MonoBehaviour
     {
 
 
-        GameObject lineC = NGUITools.AddChild(_uiRoot.gameObject, _fadeinBlack);
+        GameObject overlay = NGUITools.AddChild(_uiRoot.gameObject, _fadeinBlack);
 
-        lineC.SetActive(true);
+        overlay.SetActive(true);
 
-        FbObj.Add(lineC);
+        overlays.Add(overlay);
     }
 
     void FadeOutW1()
     {
-        for (int i = 0; FbObj.Count > i; i++)
+        for (int i = 0; overlays.Count > i; i++)
         {
-            if (FbObj[i] != null)
+            if (overlays[i] != null)
             {
-                if (FbObj[i].gameObject != null)
+                if (overlays[i].gameObject != null)
                 {
-                    DestroyImmediate(FbObj[i].gameObject);
+                    DestroyImmediate(overlays[i].gameObject);
                 }
             }
         }
 
 
-        FbObj.Clear();
+        overlays.Clear();
         Invoke("FadeOutWhite", 1);
     }
 
@@ -154,28 +154,28 @@ public class FadeEffect : MonoBehaviour
     {
 
 
-        GameObject lineC = NGUITools.AddChild(_uiRoot.gameObject, _fadeoutWhite);
+        GameObject overlay = NGUITools.AddChild(_uiRoot.gameObject, _fadeoutWhite);
 
-        lineC.SetActive(true);
+        overlay.SetActive(true);
 
-        FbObj.Add(lineC);
+        overlays.Add(overlay);
     }
 
     void FadeInW1()
     {
-        for (int i = 0; FbObj.Count > i; i++)
+        for (int i = 0; overlays.Count > i; i++)
         {
-            if (FbObj[i] != null)
+            if (overlays[i] != null)
             {
-                if (FbObj[i].gameObject != null)
+                if (overlays[i].gameObject != null)
                 {
-                    DestroyImmediate(FbObj[i].gameObject);
+                    DestroyImmediate(overlays[i].gameObject);
                 }
             }
         }
 
 
-        FbObj.Clear();
+        overlays.Clear();
         CancelInvoke();
         FadeInWhite();
     }
@@ -184,10 +184,10 @@ public class FadeEffect : MonoBehaviour
     {
 
 
-        GameObject lineC = NGUITools.AddChild(_uiRoot.gameObject, _fadeinWhite);
+        GameObject overlay = NGUITools.AddChild(_uiRoot.gameObject, _fadeinWhite);
 
-        lineC.SetActive(true);
+        overlay.SetActive(true);
 
-        FbObj.Add(lineC);
+        overlays.Add(overlay);
     }
 }

@@ -60,8 +60,8 @@ public class GM : MonoBehaviour
     public static bool bannerShow;
     public static bool unityAdComplate;
 
-    private float dogItemPotion_x;
-    private float dogItemPotion_y;
+    private float dogItemPosition_x;
+    private float dogItemPosition_y;
     public static int dogItemSetNum;
     public static bool dogItemUseChk;
     private bool dogItemSettingChk;
@@ -817,20 +817,20 @@ public class GM : MonoBehaviour
 
 
             case 0:
-                dogItemPotion_x = Random.Range(-300, 300);
-                dogItemPotion_y = Random.Range(370, 200);
+                dogItemPosition_x = Random.Range(-300, 300);
+                dogItemPosition_y = Random.Range(370, 200);
                 break;
             case 1:
-                dogItemPotion_x = Random.Range(-300, 300);
-                dogItemPotion_y = Random.Range(-200, -245);
+                dogItemPosition_x = Random.Range(-300, 300);
+                dogItemPosition_y = Random.Range(-200, -245);
                 break;
             case 2:
-                dogItemPotion_x = Random.Range(-250, -300);
-                dogItemPotion_y = Random.Range(-250, 370);
+                dogItemPosition_x = Random.Range(-250, -300);
+                dogItemPosition_y = Random.Range(-250, 370);
                 break;
             case 3:
-                dogItemPotion_x = Random.Range(250, 300);
-                dogItemPotion_y = Random.Range(-250, 370);
+                dogItemPosition_x = Random.Range(250, 300);
+                dogItemPosition_y = Random.Range(-250, 370);
                 break;
         }
 
@@ -839,7 +839,7 @@ public class GM : MonoBehaviour
 
   
 
-        _dogItem.transform.localPosition = new Vector3(dogItemPotion_x, dogItemPotion_y, 1);
+        _dogItem.transform.localPosition = new Vector3(dogItemPosition_x, dogItemPosition_y, 1);
 
     }
     void DogItemUse()

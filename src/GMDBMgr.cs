@@ -11,7 +11,7 @@ public class GMDBMgr : MonoBehaviour
 	public static bool loadData;
 	public static bool ableSaveChk;
 
-	Dictionary<int, ItemInfo> saveGDB_Test = new Dictionary<int, ItemInfo>();
+	Dictionary<int, ItemInfo> saveGDB = new Dictionary<int, ItemInfo>();
 
 	void Awake()
 	{
@@ -59,12 +59,12 @@ public class GMDBMgr : MonoBehaviour
 			// Deserialization goes through SaveDataBinder, so any type outside its allowed set
 			// aborts the load with a SerializationException.
 			binaryFormatter.Binder = new SaveDataBinder();
-			saveGDB_Test = (Dictionary<int, ItemInfo>)binaryFormatter.Deserialize(memoryStream);
+			saveGDB = (Dictionary<int, ItemInfo>)binaryFormatter.Deserialize(memoryStream);
 			// Only AMOUNT is restored, for IDs 0 to 113; the table must already hold those keys
 			// and so must the saved data, or the lookup throws.
 			for (int i = 0; i < 114; i++)
 			{
-				GM.item_DB[i].AMOUNT = saveGDB_Test[i].AMOUNT;
+				GM.item_DB[i].AMOUNT = saveGDB[i].AMOUNT;
 			}
 
 		}
@@ -76,11 +76,11 @@ public class GMDBMgr : MonoBehaviour
 	{
 
 
-		saveGDB_Test = GM.item_DB;
+		saveGDB = GM.item_DB;
 
 		System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 		System.IO.MemoryStream stream = new System.IO.MemoryStream();
-		formatter.Serialize(stream, saveGDB_Test);
+		formatter.Serialize(stream, saveGDB);
 
 		// GetBuffer returns the whole internal buffer, which may be longer than the bytes written.
 		string str = System.Convert.ToBase64String(stream.GetBuffer());
@@ -96,11 +96,11 @@ public class GMDBMgr : MonoBehaviour
 		// true following this Start.
 		if (ableSaveChk == true)
 		{
-			saveGDB_Test = GM.item_DB;
+			saveGDB = GM.item_DB;
 
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 			System.IO.MemoryStream stream = new System.IO.MemoryStream();
-			formatter.Serialize(stream, saveGDB_Test);
+			formatter.Serialize(stream, saveGDB);
 
 			string str = System.Convert.ToBase64String(stream.GetBuffer());
 			PlayerPrefs.SetString("MemStrGDB", str);
